@@ -1,3 +1,4 @@
+[assembly: log4net.Config.XmlConfigurator]
 namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
     using System;
     using System.IO;

@@ -247,6 +247,8 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
             {
                 Stop();
                 SaveConfigurationData();
+                // The tray icon is removed before exit, so none is left behind.
+                niTaskTray.Visible = false;
             }
         }
 
@@ -298,7 +300,8 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
         {
             if (WindowState == FormWindowState.Minimized)
             {
-                this.Hide();
+                // Hide only takes effect once the form has been shown, so it is posted.
+                this.BeginInvoke(new MethodInvoker(this.Hide));
             }
             else
             {
@@ -374,7 +377,11 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
             // IsRunning was just set from IsRunOnStartup through the Configuration setter.
             if (IsRunning)
             {
-                Run(Configuration);
+                // Run waits for the first Load: the clock watcher may reserve at once, and
+                // Reserve's Invoke needs the window handle.
+                EventHandler runOnLoad = null;
+                runOnLoad = delegate { this.Load -= runOnLoad; Run(Configuration); };
+                this.Load += runOnLoad;
             }
         }
 

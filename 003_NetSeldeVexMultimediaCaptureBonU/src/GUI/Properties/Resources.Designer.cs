@@ -67,7 +67,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI.Properties 
         }
         
         /// <summary>
-        ///  Program.txt に類似しているローカライズされた文字列を検索します。
+        ///  TvRock予約ファイル (tvrock.sch)|*.sch に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string FILE_FILTER_PROGRAMTXT {
             get {
@@ -76,7 +76,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI.Properties 
         }
         
         /// <summary>
-        ///  予約設定ファイル.ini に類似しているローカライズされた文字列を検索します。
+        ///  予約設定ファイル (Schedule.ini)|*.ini に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string FILE_FILTER_SCHEDULEINI {
             get {
@@ -85,7 +85,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI.Properties 
         }
         
         /// <summary>
-        ///  Program.txt に類似しているローカライズされた文字列を検索します。
+        ///  tvrock.sch に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string FILE_NAME_PROGRAMTXT {
             get {
@@ -94,7 +94,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI.Properties 
         }
         
         /// <summary>
-        ///  BootTimerScheduled.ini に類似しているローカライズされた文字列を検索します。
+        ///  Schedule.ini に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string FILE_NAME_SCHEDULEINI {
             get {
@@ -103,7 +103,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI.Properties 
         }
         
         /// <summary>
-        ///  Failure on reserving BT. It retry after 1 minute. に類似しているローカライズされた文字列を検索します。
+        ///  Failure on reserving BT. It retry after 1 minute. ({0}) {1} に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string LOG_ERROR_RETRY {
             get {
@@ -208,7 +208,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI.Properties 
         }
         
         /// <summary>
-        ///  set reserving. estimated time is {0}. に類似しているローカライズされた文字列を検索します。
+        ///  set reserving. に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string LOG_INFO_RESERVING {
             get {
@@ -262,7 +262,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI.Properties 
         }
         
         /// <summary>
-        ///  予約しました に類似しているローカライズされた文字列を検索します。
+        ///  予約しました ({0}) に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string MSG_RESERVED {
             get {
@@ -271,7 +271,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI.Properties 
         }
         
         /// <summary>
-        ///  予約中です。 に類似しているローカライズされた文字列を検索します。
+        ///  予約中です。({0}) に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string MSG_RESERVING {
             get {
@@ -280,7 +280,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI.Properties 
         }
         
         /// <summary>
-        ///  予約失敗。リトライします。 に類似しているローカライズされた文字列を検索します。
+        ///  予約失敗。リトライします。({0} {1}回目 {2}) に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string MSG_RETRY {
             get {
