@@ -188,7 +188,9 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.RecScheduleToBTReserve.Lib
                     lines.Add("Boot=" + b.Boot.ToString(BootTimerManualScheduleParser.DATE_FORMAT, CultureInfo.InvariantCulture));
                     lines.Add("Title=" + b.Title);
                 }
-                File.WriteAllLines(conf.BootTimerScheduleIniPath, lines, encoding);
+                // BootTimerはWindowsのプログラムなので改行はCRLF
+                lines.Add("");
+                File.WriteAllText(conf.BootTimerScheduleIniPath, String.Join("\r\n", lines), encoding);
             }
             return true;
         }
