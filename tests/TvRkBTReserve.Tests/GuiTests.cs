@@ -135,6 +135,10 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.Tests
             Assert.True(Get<NotifyIcon>("niTaskTray").Visible);
             files.Write("tvrock.sch", TestFiles.TVROCK_SCH);
             Assert.True(Pump(Rewritten));
+            // Exit from the tray leaves no icon behind.
+            Call("ToolStripMenuItemExitApp_Click");
+            Assert.True(Pump(() => form.IsDisposed));
+            Assert.False(Get<NotifyIcon>("niTaskTray").Visible);
         }
 
         [Fact]
