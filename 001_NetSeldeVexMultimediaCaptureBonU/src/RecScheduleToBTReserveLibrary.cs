@@ -161,37 +161,35 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.RecScheduleToBTReserve.Lib
             if(!ConfigurationManager.Check(conf, ref msg)) {
                 return false;
             }
-            lock(this) {
-                var beans = conf.RecScheduleDataParser.Parse(conf.RecProgramListPath);
-                if(conf.ManualScheduleData != null) {
-                    beans.AddRange(conf.ManualScheduleData.Parse());
-                }
-                var boots = beans.Where(b => b.IsVaildSchedule)
-                    .Select(b => new { Boot = b.StartDateTime.AddMinutes(-conf.ReserveMargin), b.Title })
-                    .OrderBy(b => b.Boot);
-
-                var encoding = Encoding.GetEncoding(FILE_ENCODING);
-                var lines = new List<string>();
-                // 以前に登録したセクションは次のセクションまで行ごと削除する
-                bool own = false;
-                foreach(var line in File.ReadAllLines(conf.BootTimerScheduleIniPath, encoding)) {
-                    if(line.StartsWith("[")) {
-                        own = line.StartsWith(SECTION_PREFIX);
-                    }
-                    if(!own) {
-                        lines.Add(line);
-                    }
-                }
-                int no = 1;
-                foreach(var b in boots) {
-                    lines.Add(SECTION_PREFIX + no++ + "]");
-                    lines.Add("Boot=" + b.Boot.ToString(BootTimerManualScheduleParser.DATE_FORMAT, CultureInfo.InvariantCulture));
-                    lines.Add("Title=" + b.Title);
-                }
-                // BootTimerはWindowsのプログラムなので改行はCRLF
-                lines.Add("");
-                File.WriteAllText(conf.BootTimerScheduleIniPath, String.Join("\r\n", lines), encoding);
+            var beans = conf.RecScheduleDataParser.Parse(conf.RecProgramListPath);
+            if(conf.ManualScheduleData != null) {
+                beans.AddRange(conf.ManualScheduleData.Parse());
             }
+            var boots = beans.Where(b => b.IsVaildSchedule)
+                .Select(b => new { Boot = b.StartDateTime.AddMinutes(-conf.ReserveMargin), b.Title })
+                .OrderBy(b => b.Boot);
+
+            var encoding = Encoding.GetEncoding(FILE_ENCODING);
+            var lines = new List<string>();
+            // 以前に登録したセクションは次のセクションまで行ごと削除する
+            bool own = false;
+            foreach(var line in File.ReadAllLines(conf.BootTimerScheduleIniPath, encoding)) {
+                if(line.StartsWith("[")) {
+                    own = line.StartsWith(SECTION_PREFIX);
+                }
+                if(!own) {
+                    lines.Add(line);
+                }
+            }
+            int no = 1;
+            foreach(var b in boots) {
+                lines.Add(SECTION_PREFIX + no++ + "]");
+                lines.Add("Boot=" + b.Boot.ToString(BootTimerManualScheduleParser.DATE_FORMAT, CultureInfo.InvariantCulture));
+                lines.Add("Title=" + b.Title);
+            }
+            // BootTimerはWindowsのプログラムなので改行はCRLF
+            lines.Add("");
+            File.WriteAllText(conf.BootTimerScheduleIniPath, String.Join("\r\n", lines), encoding);
             return true;
         }
     }
