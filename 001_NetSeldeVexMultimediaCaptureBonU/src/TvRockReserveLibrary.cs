@@ -18,13 +18,15 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.Lib
         }
         
         /// <summary>
-        /// Only START, VALIDATE, TITLE, IDLE and READY are stored; other keys are ignored. The
+        /// Only START, END, VALIDATE, TITLE, IDLE and READY are stored; other keys are ignored. The
         /// return value is false for every key.
         /// </summary>
         public bool Parse(String key, String value) {
             switch(key) {
                 case "START":
                     this.No1_StartUnixTimeString = value; break;
+                case "END":
+                    this.No2_EndUnixTimeString = value; break;
                 case "VALIDATE":
                     this.No17_VALIDATE = value; break;
                 case "TITLE":
@@ -60,8 +62,8 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.Lib
                 // なので、Deserializeが必要ですねぇ？！
                 // 1970年1月1日0時0分0秒(UTC)
                 DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-                // unixtime - idle
-                var secSeed = Double.Parse(this.No1_StartUnixTimeString, System.Globalization.CultureInfo.InvariantCulture) - Double.Parse(this.No9_IDLE);
+                // unixtime
+                var secSeed = Double.Parse(this.No2_EndUnixTimeString, System.Globalization.CultureInfo.InvariantCulture);
                 // 秒数を加算
                 return epoch.AddSeconds(secSeed).ToLocalTime();
             }

@@ -34,6 +34,14 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.Tests
         }
 
         [Fact]
+        public void TvRockEndTimeIsTheEndLine()
+        {
+            var bean = (IRecScheduleBean)new TvRockScheduleParser().Parse(files["tvrock.sch"])[0];
+
+            Assert.Equal(new DateTime(2014, 7, 21, 3, 8, 0, DateTimeKind.Utc), bean.EndDateTime.ToUniversalTime());
+        }
+
+        [Fact]
         public void AManualLineNotInTheFormFailsTheRunAndLeavesScheduleIni()
         {
             files.Write("ManualSchedule.txt", "2014/07/22 06:00,ok\r\n2014/07/22 06:00\r\n");
