@@ -88,6 +88,28 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.Tests
         }
 
         [Fact]
+        public void AFailingReservationEndsAndTheSessionEndWaitsForIt()
+        {
+            ShowWatching();
+            Pump(() => false, 600);
+            // VALIDATE without IDLE: each try fails.
+            files.Write("tvrock.sch", "0 START 1405909260\r\n0 VALIDATE 1\r\n");
+            Assert.True(Pump(() => Get<bool>("NowReserving")));
+            Assert.True(Pump(() => !Get<bool>("NowReserving"), 8000));
+            Assert.True(Get<Button>("btnWatchSuspend").Enabled);
+            Assert.Contains("5回目", Get<ToolStripStatusLabel>("tsMessageLabel").Text);
+
+            files.Append("tvrock.sch", "\r\n");
+            Assert.True(Pump(() => Get<bool>("NowReserving")));
+            var args = new object[] { Message.Create(form.Handle, 0x0011, IntPtr.Zero, IntPtr.Zero) };
+            typeof(TvRkBTReserveGUI).GetMethod("WndProc", ANY).Invoke(form, args);
+
+            Assert.False(Get<bool>("NowReserving"));
+            Assert.Null(Get<FileSystemWatcher>("watcher"));
+            Assert.Equal(TestFiles.SCHEDULE_INI, files.Read("Schedule.ini"));
+        }
+
+        [Fact]
         public void SuspendStopsWatchingAndFreesThePaths()
         {
             ShowWatching();
@@ -163,14 +185,18 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.Tests
         {
             var watcher = new SystemTimeChangingWatcher();
             watcher.ScheduleCount = 2;
-            watcher.IntervalMin = 0;
+            watcher.IntervalMin = 1;
             watcher.TippingPoitMinutes = 30;
             int fired = 0;
-            watcher.Changed += delegate { fired++; };
+            Thread thread = null;
+            watcher.Changed += delegate { fired++; thread = Thread.CurrentThread; };
             watcher.Start();
 
             Thread.Sleep(1000);
             Assert.Equal(1, fired);
+            // Dispose ends the thread asleep between checks, not only its handler.
+            watcher.Dispose();
+            Assert.False(thread.IsAlive);
         }
 
         public void Dispose()

@@ -74,10 +74,9 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
         /// </summary>
         public void Stop() {
             isRunning = false;
-            // Join happens only while the thread is in the Running state. A thread asleep in
-            // Thread.Sleep reports WaitSleepJoin, so Stop usually returns without waiting and t is
-            // left set.
-            if (t != null && t.ThreadState == System.Threading.ThreadState.Running) {
+            // Waits for the thread, which ends within about a second of its sleep, so it never
+            // overlaps a new Start.
+            if (t != null) {
                 t.Join();
                 t = null;
             }
@@ -142,8 +141,8 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
         /// 明記的に破棄
         /// </summary>
         public void Dispose() {
-            // Dispose only clears the handler and the threshold. It does not stop a running
-            // thread.
+            // The thread is stopped first, so it never raises Changed after the handler is cleared.
+            this.Stop();
             this.TippingPoitMinutes = 0;
             this.Changed = null;
         }

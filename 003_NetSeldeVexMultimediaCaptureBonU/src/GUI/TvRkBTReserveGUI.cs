@@ -495,8 +495,8 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
                 // cast.
                 GuiConfigurationBean conf = (GuiConfigurationBean)state;
                 // The reservation is tried at most 5 times, with cnt running from 0 to 4 and a 500
-                // ms pause between tries. After the fifth failure the exception is rethrown and
-                // the method stops.
+                // ms pause between tries. After the fifth failure the error is logged and the loop
+                // ends.
                 while (!success && cnt < 5)
                 {
                     try
@@ -518,11 +518,12 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
                                 e.Message);
                             this.Refresh();
                         }));
-                        // On the last try the exception is wrapped and thrown. NowReserving then
-                        // stays true, and the closing path below is not reached.
+                        // On the last try the loop ends, so NowReserving is reset and a deferred
+                        // close still runs below.
                         if (cnt == 4)
                         {
-                            throw new ApplicationException("リトライに失敗。", e);
+                            Logger.Error("リトライに失敗。", e);
+                            break;
                         }
                         Thread.Sleep(500);
                         
@@ -535,11 +536,17 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
                     }
                 }
 
-                Logger.Info(Resources.LOG_INFO_RESERVED);
+                if (success)
+                {
+                    Logger.Info(Resources.LOG_INFO_RESERVED);
+                }
                 this.Invoke(new MethodInvoker(delegate()
                 {
                     NowReserving = false;
-                    tsMessageLabel.Text = String.Format(Resources.MSG_RESERVED, DateTime.Now);
+                    if (success)
+                    {
+                        tsMessageLabel.Text = String.Format(Resources.MSG_RESERVED, DateTime.Now);
+                    }
                     this.Refresh();
                 }));
 
@@ -606,8 +613,9 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
 
         protected override void WndProc(ref Message m)
         {
-            // On session end, when a reservation is running, the watchers are stopped and Reserve
-            // runs synchronously on the UI thread before the message is passed on.
+            // On session end, when a reservation is running, it is waited for, the watchers are
+            // stopped and Reserve runs synchronously on the UI thread before the message is passed
+            // on.
             if (m.Msg == WM_QUERYENDSESSION)
             {
                 Logger.Warn(Resources.LOG_WARN_NOW_WINDOWS_SHUTDOWNING);
@@ -615,6 +623,13 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
                     if (NowReserving)
                     {
                         GuiConfigurationBean conf = this.Configuration;
+                        // Messages are pumped while waiting: the running Reserve holds SyncObject
+                        // and needs this thread for its Invoke calls.
+                        while (NowReserving)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(50);
+                        }
                         this.Stop();
                         this.Reserve(conf);
                     }
