@@ -24,8 +24,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.CUI
             ConfigurationBean conf;
             string msg;
 
-            bool bRet = ParameterParser.Parse( args, out conf, out msg );
-            if( !bRet )
+            if( !ParameterParser.Parse( args, out conf, out msg ) )
             {
                 Usage( msg );
                 return;
@@ -49,8 +48,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.CUI
             // copy proceed; releasing is valid only because WaitOne succeeded above.
             try
             {
-                BootTimerReserver RsvLibInstance = BootTimerReserver.Instance;
-                if( RsvLibInstance.ReserveSchedule( conf ) )
+                if( BootTimerReserver.Instance.ReserveSchedule( conf ) )
                 {
                     Console.WriteLine( "Update Succeed." );
                 }
