@@ -13,7 +13,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
     /// options.
     /// </summary>
     [Serializable]
-    public class GuiConfigurationBean : Net.SeldeVex.Multimedia.Capture.Bon.Util.RecScheduleToBTReserve.Lib.ConfigurationBean {
+    public class GuiConfigurationBean : ConfigurationBean {
 
         public GuiConfigurationBean()
             : base() {
@@ -74,7 +74,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
                 System.IO.NotifyFilters buf = System.IO.NotifyFilters.LastWrite;
                 foreach (System.IO.NotifyFilters e in Enum.GetValues(typeof(System.IO.NotifyFilters))) {
                     // Matching is exact and case-sensitive against the enum member names.
-                    if (((IEnumerable<string>)NotifyFilters).Contains(e.ToString())) {
+                    if (NotifyFilters.Contains(e.ToString())) {
                         buf = buf | e;
                     }
                 }
