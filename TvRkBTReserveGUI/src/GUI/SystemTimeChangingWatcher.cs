@@ -18,7 +18,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
         /// </summary>
         private static readonly ILog Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType.Name);
 
-        public int TippingPoitMinutes {
+        public int TippingPointMinutes {
             get;
             set;
         }
@@ -51,7 +51,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
         /// <summary>
         /// 監視用のスレッド
         /// </summary>
-        private Thread t = null;
+        private Thread thread = null;
 
         /// <summary>
         /// 関数SystemTimeChangingWatcher.Start
@@ -62,9 +62,9 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
             // The first check always fires Changed, because the gap from this early seed date to
             // now is far larger than any threshold.
             prev = new DateTime(1602, 01, 01, 00, 00, 00, 000);
-            t = new Thread(new ThreadStart(Run));
+            thread = new Thread(new ThreadStart(Run));
             isRunning = true;
-            t.Start();
+            thread.Start();
         }
 
         /// <summary>
@@ -76,9 +76,9 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
             isRunning = false;
             // Waits for the thread, which ends within about a second of its sleep, so it never
             // overlaps a new Start.
-            if (t != null) {
-                t.Join();
-                t = null;
+            if (thread != null) {
+                thread.Join();
+                thread = null;
             }
         }
 
@@ -107,13 +107,14 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
                 Logger.Info(string.Format(Resources.LOG_INFO_RECOVERY_MODE_CHECK_TIME, (i + 1), now));
                 Logger.Debug("前回時刻：" + prev);
                 Logger.Debug("今回時刻：" + now);
-                // ToFileTime counts 100 ns ticks, so dividing by 10000 gives milliseconds.
-                Logger.Debug("時間差：" + Math.Abs(now.ToFileTime() / 10000 - prev.ToFileTime() / 10000));
-                Logger.Debug("判定：" + ((Math.Abs(now.ToFileTime() / 10000 - prev.ToFileTime() / 10000) + Math.Abs(this.MarginMillsec)) > ((this.TippingPoitMinutes * 60 * 1000) + (this.IntervalMin * 60 * 1000))));
+                // ToFileTime counts 100 ns ticks, so dividing by TicksPerMillisecond gives
+                // milliseconds.
+                Logger.Debug("時間差：" + Math.Abs(now.ToFileTime() / TimeSpan.TicksPerMillisecond - prev.ToFileTime() / TimeSpan.TicksPerMillisecond));
+                Logger.Debug("判定：" + ((Math.Abs(now.ToFileTime() / TimeSpan.TicksPerMillisecond - prev.ToFileTime() / TimeSpan.TicksPerMillisecond) + Math.Abs(this.MarginMillsec)) > ((this.TippingPointMinutes * 60 * 1000) + (this.IntervalMin * 60 * 1000))));
                 // Fires when gap + |margin| > (threshold + interval) minutes in ms. With threshold
                 // 30, interval 1 and margin 10000, the limit is 1,860,000 ms. A normal 60,000 ms
                 // gap adds up to 70,000, well under it.
-                if ((Math.Abs(now.ToFileTime() / 10000 - prev.ToFileTime() / 10000) + Math.Abs(this.MarginMillsec)) > ((this.TippingPoitMinutes * 60 * 1000) + (this.IntervalMin * 60 * 1000))) {
+                if ((Math.Abs(now.ToFileTime() / TimeSpan.TicksPerMillisecond - prev.ToFileTime() / TimeSpan.TicksPerMillisecond) + Math.Abs(this.MarginMillsec)) > ((this.TippingPointMinutes * 60 * 1000) + (this.IntervalMin * 60 * 1000))) {
                     //何だか知らんが時刻が大幅に変わってやがるぜ
                     Logger.Info(Resources.LOG_INFO_RECOVERY_MODE_DO_UPDATE);
                     // Changed runs on the watcher thread, so any UI work in the handler must be
@@ -143,7 +144,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
         public void Dispose() {
             // The thread is stopped first, so it never raises Changed after the handler is cleared.
             this.Stop();
-            this.TippingPoitMinutes = 0;
+            this.TippingPointMinutes = 0;
             this.Changed = null;
         }
     }
