@@ -52,9 +52,9 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.Tests
             return files.Read("Schedule.ini") != TestFiles.SCHEDULE_INI;
         }
 
-        private void ShowWatching(bool isCyclic = false)
+        private void ShowWatching(bool isRecoveryMode = false)
         {
-            form = new TvRkBTReserveGUI(isCyclic);
+            form = new TvRkBTReserveGUI(isRecoveryMode);
             form.Show();
             Get<TextBox>("txtBxSchedulePath").Text = files["Schedule.ini"];
             Get<TextBox>("txtBxProgramPath").Text = files["tvrock.sch"];
@@ -131,7 +131,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.Tests
 
             Assert.False(form.Visible);
             Assert.True(Get<NotifyIcon>("niTaskTray").Visible);
-            Call("notifyIcon1_DoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+            Call("niTaskTray_DoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
             Assert.True(form.Visible);
             Assert.False(Get<NotifyIcon>("niTaskTray").Visible);
         }
@@ -186,7 +186,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.Tests
             var watcher = new SystemTimeChangingWatcher();
             watcher.ScheduleCount = 2;
             watcher.IntervalMin = 1;
-            watcher.TippingPoitMinutes = 30;
+            watcher.TippingPointMinutes = 30;
             int fired = 0;
             Thread thread = null;
             watcher.Changed += delegate { fired++; thread = Thread.CurrentThread; };

@@ -27,23 +27,22 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            AppDomain thisDomain = System.Threading.Thread.GetDomain();
-            thisDomain.UnhandledException += new UnhandledExceptionEventHandler(MyHandler);
+            System.Threading.Thread.GetDomain().UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
             Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
 
-            bool secondFlag = false;
+            bool isRecoveryMode = false;
             // The lock file outlives a crash: it is deleted only after Run returns normally. If it
             // is found here, the last run ended abnormally, and the GUI is told so through
-            // secondFlag.
+            // isRecoveryMode.
             if (File.Exists(Application.ExecutablePath + ".lock")) {
-                secondFlag = true;
+                isRecoveryMode = true;
             } else {
                 using (StreamWriter sw = File.CreateText(Application.ExecutablePath + ".lock")) {
                     sw.Close();
                 }
             }
             {
-                var gui = new TvRkBTReserveGUI(secondFlag);
+                var gui = new TvRkBTReserveGUI(isRecoveryMode);
                 try {
                     Application.Run(gui);
                     // The lock is removed only on a clean exit.
@@ -69,7 +68,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
         /// <summary>
         /// ハンドルされない例外の発生にともなって発生する処理
         /// </summary>
-        static void MyHandler(object sender, UnhandledExceptionEventArgs args) {
+        static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs args) {
             Exception e = (Exception)args.ExceptionObject;
 
             BackupErrorLog(e);

@@ -238,7 +238,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
             this.niTaskTray.ContextMenuStrip = this.contextMenuStrip;
             this.niTaskTray.Text = "TvRock BootTimer 連携";
             this.niTaskTray.Click += new System.EventHandler(this.niTaskTray_Click);
-            this.niTaskTray.DoubleClick += new System.EventHandler(this.notifyIcon1_DoubleClick);
+            this.niTaskTray.DoubleClick += new System.EventHandler(this.niTaskTray_DoubleClick);
             // 
             // contextMenuStrip
             // 
@@ -413,9 +413,9 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
             this.MaximizeBox = false;
             this.Name = "TvRkBTReserveGUI";
             this.Text = "TvRock BootTimer 連携";
-            this.Load += new System.EventHandler(this.ETBBTReserveGUI_Load);
-            this.SizeChanged += new System.EventHandler(this.ETBBTReserveGUI_SizeChanged);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ETBBTReserveGUI_FormClosing);
+            this.Load += new System.EventHandler(this.TvRkBTReserveGUI_Load);
+            this.SizeChanged += new System.EventHandler(this.TvRkBTReserveGUI_SizeChanged);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TvRkBTReserveGUI_FormClosing);
             this.groupBootTimerConfig.ResumeLayout(false);
             this.groupBootTimerConfig.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudReserveMargin)).EndInit();

@@ -27,12 +27,12 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
         /// Volatile because Reserve runs on a thread-pool thread while the UI thread reads this
         /// through NowReserving.
         /// </summary>
-        private volatile bool nr = false;
+        private volatile bool nowReserving = false;
         private FileSystemWatcher watcher = null;
         private SystemTimeChangingWatcher systemTimeChangingWatcher = null;
         private int internalBufferSize = 0;
         private ConfigurationBean conf = null;
-        private bool isCyclic = false;
+        private bool isRecoveryMode = false;
         private bool ActFormClosingEvent = false;
         /// <summary>
         /// Time of the last change notification, used by FileChanged to merge bursts of events into
@@ -45,12 +45,12 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
         /// </summary>
         private object SyncObject = new object();
 
-        public TvRkBTReserveGUI(bool isCyclic)
+        public TvRkBTReserveGUI(bool isRecoveryMode)
         {
             InitializeComponent();
 
             Icon = Resources.niRunning;
-            this.isCyclic = isCyclic;
+            this.isRecoveryMode = isRecoveryMode;
 
             LoadConfigurationData();
 
@@ -127,10 +127,10 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
         /// </summary>
         private bool NowReserving
         {
-            get { return nr; }
+            get { return nowReserving; }
             set 
             { 
-                nr = value;
+                nowReserving = value;
                 btnWatchSuspend.Enabled = !value;
                 btnReflesh.Enabled = !value;
 
@@ -215,7 +215,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
         private void btnWatchStart_Click(object sender, EventArgs e)
         {
             string err = "";
-            if (!ConfigurationManager.Check((ConfigurationBean)Configuration, ref err))
+            if (!ConfigurationManager.Check(Configuration, ref err))
             {
                 MessageBox.Show(
                     err,
@@ -231,7 +231,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
             Run(this.Configuration);
         }
 
-        private void ETBBTReserveGUI_FormClosing(object sender, FormClosingEventArgs e)
+        private void TvRkBTReserveGUI_FormClosing(object sender, FormClosingEventArgs e)
         {
             tsStatusLabel.Text = Resources.STATUS_CLOSING;
             this.Refresh();
@@ -252,7 +252,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
             }
         }
 
-        private void notifyIcon1_DoubleClick(object sender, EventArgs e)
+        private void niTaskTray_DoubleClick(object sender, EventArgs e)
         {
             if (!(e is MouseEventArgs)) return;
             MouseEventArgs me = (MouseEventArgs)e;
@@ -267,7 +267,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
             this.Close();
         }
 
-        private void ETBBTReserveGUI_SizeChanged(object sender, EventArgs e)
+        private void TvRkBTReserveGUI_SizeChanged(object sender, EventArgs e)
         {
             if (WindowState == FormWindowState.Minimized)
             {
@@ -290,13 +290,12 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
             {
                 // The settings are read here on the UI thread, because the worker thread must not
                 // touch the controls.
-                GuiConfigurationBean conf = Configuration;
-                ReserveQueryOfThreadPool(conf);
+                ReserveQueryOfThreadPool(Configuration);
             }
             prevChangedTime = now;
         }
 
-        private void ETBBTReserveGUI_Load(object sender, EventArgs e)
+        private void TvRkBTReserveGUI_Load(object sender, EventArgs e)
         {
             if (WindowState == FormWindowState.Minimized)
             {
@@ -388,7 +387,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
         private void SaveConfigurationData()
         {
             ConfigurationManager.SerializeToXml(
-                (ConfigurationBean)this.Configuration, Application.ExecutablePath + ".setting.xml");
+                this.Configuration, Application.ExecutablePath + ".setting.xml");
         }
 
         private void Run(GuiConfigurationBean conf)
@@ -414,9 +413,9 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
                 watcher.SynchronizingObject = this;
                 watcher.Changed += new FileSystemEventHandler(this.FileChanged);
 
-                // The clock-change watcher is only created in cyclic mode and only when the
+                // The clock-change watcher is only created in recovery mode and only when the
                 // settings enable it.
-                if (isCyclic && Configuration.SystemTimeChanged.IsWatching)
+                if (isRecoveryMode && Configuration.SystemTimeChanged.IsWatching)
                 {
                     systemTimeChangingWatcher = new SystemTimeChangingWatcher();
                     systemTimeChangingWatcher.IntervalMin =
@@ -425,7 +424,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
                         Configuration.SystemTimeChanged.MarginMilliSec;
                     systemTimeChangingWatcher.ScheduleCount =
                         Configuration.SystemTimeChanged.SchedulingCount;
-                    systemTimeChangingWatcher.TippingPoitMinutes =
+                    systemTimeChangingWatcher.TippingPointMinutes =
                         Configuration.SystemTimeChanged.ThresholdMin;
                     systemTimeChangingWatcher.Changed +=
                         delegate(object sender, SystemTimeChangingEventArgs args)
@@ -501,8 +500,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI
                 {
                     try
                     {
-                        BootTimerReserver rr = BootTimerReserver.Instance;
-                        rr.ReserveSchedule((ConfigurationBean)conf);
+                        BootTimerReserver.Instance.ReserveSchedule(conf);
                         success = true;
                     }
                     catch (Exception e)
