@@ -370,8 +370,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.Lib
                                 TvRockScheduleDataBean resBean;
                                 // Lines for the same id need not be next to each other; the map
                                 // joins them onto the entry already in the list.
-                                var found = map.TryGetValue(id, out resBean);
-                                if(!found) {
+                                if(!map.TryGetValue(id, out resBean)) {
                                     resBean = new TvRockScheduleDataBean(id);
                                     map.Add(id, resBean);
                                     retVal.Add(resBean);
