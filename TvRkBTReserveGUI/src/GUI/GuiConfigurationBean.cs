@@ -2,7 +2,6 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.GUI {
     using System;
     using System.Linq;
     using System.IO;
-    using System.Collections.Generic;
     using System.Text.RegularExpressions;
     using System.Xml.Serialization;
     using System.Windows.Forms;
