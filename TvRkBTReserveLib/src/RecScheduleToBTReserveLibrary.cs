@@ -96,7 +96,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.RecScheduleToBTReserve.Lib
     /// Reads the manual reservation file: one "yyyy/MM/dd HH:mm,Title" a line, Shift_JIS.
     /// </summary>
     public class BootTimerManualScheduleParser {
-        const string FILE_ENCODING = "shift-jis";
+        internal const string FILE_ENCODING = "shift-jis";
         internal const string DATE_FORMAT = "yyyy/MM/dd HH:mm";
         private string path;
 
@@ -142,7 +142,6 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.RecScheduleToBTReserve.Lib
     /// Rewrites BootTimer's Schedule.ini with one section for each valid reservation.
     /// </summary>
     public class BootTimerReserver {
-        const string FILE_ENCODING = "shift-jis";
         const string SECTION_PREFIX = "[RecScheduleToBTReserve_";
         private static readonly BootTimerReserver instance = new BootTimerReserver();
 
@@ -169,7 +168,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.RecScheduleToBTReserve.Lib
                 .Select(b => new { Boot = b.StartDateTime.AddMinutes(-conf.ReserveMargin), b.Title })
                 .OrderBy(b => b.Boot);
 
-            var encoding = Encoding.GetEncoding(FILE_ENCODING);
+            var encoding = Encoding.GetEncoding(BootTimerManualScheduleParser.FILE_ENCODING);
             var lines = new List<string>();
             // 以前に登録したセクションは次のセクションまで行ごと削除する
             bool own = false;
