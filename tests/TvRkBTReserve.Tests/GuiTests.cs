@@ -52,9 +52,9 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.TvRkBTReserve.Tests
             return files.Read("Schedule.ini") != TestFiles.SCHEDULE_INI;
         }
 
-        private void ShowWatching(bool isRecoveryMode = false)
+        private void ShowWatching()
         {
-            form = new TvRkBTReserveGUI(isRecoveryMode);
+            form = new TvRkBTReserveGUI(false);
             form.Show();
             Get<TextBox>("txtBxSchedulePath").Text = files["Schedule.ini"];
             Get<TextBox>("txtBxProgramPath").Text = files["tvrock.sch"];
